@@ -1,0 +1,22 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class MouseClicked_01 : MonoBehaviour {
+	
+	public GameObject arrowRight1;
+	public GameObject arrowLeft1;
+	
+	public GameObject arrowRight2;
+	public GameObject arrowLeft2;
+	
+	[System.NonSerializedAttribute]
+	public static float SpindelDrehen;
+	
+	public float Test;
+	
+	public void Update () {
+		// Exposes the static SpindelDrehen as an instance field.
+		Test = SpindelDrehen;
+	}
+}
