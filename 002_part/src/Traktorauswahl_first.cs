@@ -76,7 +76,7 @@ public class Traktorauswahl_first : MonoBehaviour {
 			ackerPos.z = AckerN;
 			Acker.transform.localPosition = ackerPos;
 			Vector3 chassisScale = Chassis.transform.localScale;
-			chassisScale.x = ChassisW;
+			chassisScale.x = ChassisN;
 			Chassis.transform.localScale = chassisScale;
 		}
 	}
