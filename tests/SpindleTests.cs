@@ -19,7 +19,7 @@ public class SpindleTests : Scene
 		return s;
 	}
 
-	static Spindel1 Spindel1(float distance)
+	static Spindel1 Spindel1Joint(float distance)
 	{
 		Spindel1 s = Joint<Spindel1>(distance);
 		s.HingeJoint2 = Make<HingeJoint>("h2");
@@ -30,7 +30,7 @@ public class SpindleTests : Scene
 	[Fact]
 	public void Job12_HeldButtonTurnsSpindleAndReleaseReadsTargets()
 	{
-		Spindel1 s = Spindel1(1);
+		Spindel1 s = Spindel1Joint(1);
 		Spindelverstellung turn = Button<Spindelverstellung>();
 		turn.clicked = 1; turn.Drehung1 = 2; turn.image1 = Tex("turn"); turn.image2 = Tex("turn down");
 		turn.arrowRight = Make<Renderer>("right").gameObject; turn.arrowLeft = Make<Renderer>("left").gameObject;
@@ -48,14 +48,14 @@ public class SpindleTests : Scene
 		Player.Run(0.4f);
 		Assert.Equal(held, Target(s.HingeJoint2));
 		Assert.False(turn.arrowRight.renderer.enabled || turn.arrowLeft.renderer.enabled);
-		Assert.Equal(0.09f, global::Spindel1.SeitenZug_Soll);
+		Assert.Equal(0.09f, Spindel1.SeitenZug_Soll);
 		Assert.Equal(Color.green, s.Mat1.GetColor("_Color"));
 	}
 
 	[Fact]
 	public void Job12_Spindel1RefusesToTurnPastALimitAndShowsIt()
 	{
-		Spindel1 s = Spindel1(0.4f);
+		Spindel1 s = Spindel1Joint(0.4f);
 		MouseClicked_01.SpindelDrehen = 1;
 		Player.Frame();
 		Assert.Equal(0, Target(s.HingeJoint2));
@@ -99,7 +99,7 @@ public class SpindleTests : Scene
 		Spindel3.FaktorAbstand = 0.5f;
 		Spindel3.VFB_Optimal = 0.45f;
 		Errors(0, 0);
-		global::Spindel1.SeitenZug_Soll = Spindel2.VFB_Soll = 0;
+		Spindel1.SeitenZug_Soll = Spindel2.VFB_Soll = 0;
 		s.Spindel3_go();
 		Assert.Equal(0.45f, s.AB_VFB_Optimal.localScale.z);
 		Player.Run(5);
@@ -115,7 +115,7 @@ public class SpindleTests : Scene
 		Spindel3 s = Hydraulik();
 		Spindel3.FaktorAbstand = 0;
 		Errors(0, 0);
-		global::Spindel1.SeitenZug_Soll = Spindel2.VFB_Soll = 0;
+		Spindel1.SeitenZug_Soll = Spindel2.VFB_Soll = 0;
 		s.Spindel3_go();
 		Errors(0.05f, 0);
 		Player.Frame();
@@ -143,7 +143,7 @@ public class SpindleTests : Scene
 		v.PositionMax = 10; v.SeitenZug_trim = 1;
 		Spindel3Variante.FaktorAbstand = 0.5f;
 		Errors(0, 0.005f);
-		global::Spindel1.SeitenZug_Soll = Spindel2.VFB_Soll = 0;
+		Spindel1.SeitenZug_Soll = Spindel2.VFB_Soll = 0;
 		v.Spindel3_go();
 		Player.Run(15);
 		Assert.False(v.Aufpassen);
@@ -243,11 +243,11 @@ public class SpindleTests : Scene
 	{
 		SpindelAnzeige bar = Bar<SpindelAnzeige>(100, 300);
 		bar.Zugpunkt = true;
-		global::Spindel1.Abstand1 = 5;
+		Spindel1.Abstand1 = 5;
 		MouseClicked_01.SpindelDrehen = 0;
 		Player.Run(1.1f);
 		Assert.Equal(200, bar.guiTexture.pixelInset.center.x, 3);
-		global::Spindel1.Abstand1 = 20;
+		Spindel1.Abstand1 = 20;
 		Player.Run(1);
 		Assert.Equal(200, bar.guiTexture.pixelInset.center.x, 3);
 		MouseClicked_01.SpindelDrehen = 1;

@@ -8,7 +8,6 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero => new Vector2(0, 0);
-		public override string ToString() => $"({x:0.###}, {y:0.###})";
 	}
 
 	public struct Vector3
@@ -97,8 +96,6 @@ namespace UnityEngine
 			f = f / f.magnitude;
 			return Euler(new Vector3(Degrees((float)Math.Asin(Math.Clamp(-f.y, -1, 1))), Degrees((float)Math.Atan2(f.x, f.z)), 0));
 		}
-
-		public override string ToString() => $"({x:0.###}, {y:0.###}, {z:0.###}, {w:0.###})";
 	}
 
 	public struct Rect
@@ -115,13 +112,12 @@ namespace UnityEngine
 			set { x = value.x - width / 2; y = value.y - height / 2; }
 		}
 
-		public override string ToString() => $"(x:{x:0.###}, y:{y:0.###}, width:{width:0.###}, height:{height:0.###})";
 	}
 
 	public struct Color
 	{
 		public float r, g, b, a;
-		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		internal Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color green => new Color(0, 1, 0, 1);
 		public static Color red => new Color(1, 0, 0, 1);
 	}

@@ -52,7 +52,7 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get => parent == null ? localRotation : parent.rotation * localRotation;
-			set => localRotation = parent == null ? value : parent.rotation.inverse * value.normalized;
+			set => localRotation = parent == null ? value : parent.rotation.inverse * value;
 		}
 
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
