@@ -45,6 +45,19 @@ public abstract class Scene
 	protected static void Near(Vector3 expected, Vector3 actual) =>
 		Assert.True((expected - actual).magnitude < 1e-3f, $"expected {expected}, got {actual}");
 
+	// A spindle or zoom bar whose ends sit at these inset centres; its scale runs 0..10.
+	protected static T Bar<T>(float left, float right) where T : Component, new()
+	{
+		T b = Button<T>();
+		dynamic d = b;
+		d.Left = Button<Transform>("left"); d.Right = Button<Transform>("right");
+		d.Left.guiTexture.pixelInset = new Rect(left - 10, left - 10, 20, 20);
+		d.Right.guiTexture.pixelInset = new Rect(right - 10, right - 10, 20, 20);
+		d.max = 10f; d.SmoothTime = 0.1f;
+		b.guiTexture.pixelInset = new Rect(0, 0, 10, 10);
+		return b;
+	}
+
 	// The hydraulics with the automatic run: distance target between 0 and 10.
 	protected static Spindel3 Hydraulik()
 	{

@@ -22,20 +22,18 @@ public class SetupTests : Scene
 	public void Job07_TractorWidthSetsWheelsChassisAndLinkLimits()
 	{
 		Traktorauswahl_first wide = Tractor(2, 0.8f), narrow = Tractor(1, 0.4f);
-		Click(narrow);
-		Assert.Equal(0.8919f, chassis.transform.localScale.x);
-		Assert.Equal(0.2727347f, acker.transform.localPosition.z, 5);
-		Assert.True(wheels[4].active && wheels[7].active);
-		Assert.False(wheels[0].active || wheels[3].active);
-		Assert.Equal((-0.2f, 0.2f), (Unterlenker.Min, Unterlenker.Max));
-		Assert.Equal(("down", "up"), (Shown(narrow), Shown(wide)));
-		Click(wide);
-		Assert.Equal(1f, chassis.transform.localScale.x);
-		Assert.Equal(0.18525f, acker.transform.localPosition.z, 5);
-		Assert.True(wheels[0].active && wheels[3].active);
-		Assert.False(wheels[4].active || wheels[7].active);
-		Assert.Equal((-0.4f, 0.4f), (Unterlenker.Min, Unterlenker.Max));
-		Assert.Equal(("up", "down"), (Shown(narrow), Shown(wide)));
+		// The chosen width's chassis scale, Acker position, wheel set (0..3 wide, 4..7 narrow) and pressed button.
+		void Chosen(Traktorauswahl_first button, float chassisX, float ackerZ, int firstWheel, float halfWidth)
+		{
+			Click(button);
+			Assert.Equal(chassisX, chassis.transform.localScale.x);
+			Assert.Equal(ackerZ, acker.transform.localPosition.z, 5);
+			for (int i = 0; i < 8; i++) Assert.Equal(i >= firstWheel && i < firstWheel + 4, wheels[i].active);
+			Assert.Equal((-halfWidth, halfWidth), (Unterlenker.Min, Unterlenker.Max));
+			Assert.Equal((button == narrow ? "down" : "up", button == wide ? "down" : "up"), (Shown(narrow), Shown(wide)));
+		}
+		Chosen(narrow, 0.8919f, 0.2727347f, 4, 0.2f);
+		Chosen(wide, 1f, 0.18525f, 0, 0.4f);
 	}
 
 	[Fact]

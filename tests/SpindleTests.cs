@@ -226,18 +226,6 @@ public class SpindleTests : Scene
 		Assert.Equal(20, p.transform.localEulerAngles.z, 3);
 	}
 
-	static T Bar<T>(float left, float right) where T : Component, new()
-	{
-		T b = Button<T>();
-		dynamic d = b;
-		d.Left = Button<Transform>("left"); d.Right = Button<Transform>("right");
-		d.Left.guiTexture.pixelInset = new Rect(left - 10, left - 10, 20, 20);
-		d.Right.guiTexture.pixelInset = new Rect(right - 10, right - 10, 20, 20);
-		d.max = 10f; d.SmoothTime = 0.1f;
-		b.guiTexture.pixelInset = new Rect(0, 0, 10, 10);
-		return b;
-	}
-
 	[Fact]
 	public void Job19_SpindleBarPlacesMarkerAndEasesWhileTurning()
 	{

@@ -60,16 +60,6 @@ public class StartTests : Scene
 		Assert.Equal("down", Shown(buttons[1]));
 	}
 
-	static SpindelAnzeige Bar()
-	{
-		SpindelAnzeige b = Button<SpindelAnzeige>();
-		b.enabled = false;
-		b.Left = Button<Transform>("left");
-		b.Right = Button<Transform>("right");
-		b.max = 1;
-		return b;
-	}
-
 	[Fact]
 	public void Job04_ConfirmHidesFrontEndAndStartsTrainer()
 	{
@@ -80,7 +70,8 @@ public class StartTests : Scene
 		ok.START_bg = Button<Transform>("bg").gameObject;
 		ok.PiP = Make<Camera>();
 		ok.PiP.enabled = false;
-		SpindelAnzeige bar1 = Bar(), bar2 = Bar();
+		SpindelAnzeige bar1 = Bar<SpindelAnzeige>(0, 0), bar2 = Bar<SpindelAnzeige>(0, 0);
+		bar1.enabled = bar2.enabled = false;
 		ok.Bubble1 = bar1.gameObject; ok.Bubble2 = bar2.gameObject;
 		Quit_App.GoFull = false;
 		Player.Frame();
