@@ -185,10 +185,16 @@ public class SetupTests : Scene
 		back.Hinge1 = Make<HingeJoint>(); back.Hinge2 = Make<HingeJoint>(); back.AB_Schalter = sw.transform;
 		back.Hinge1.spring = back.Hinge2.spring = new JointSpring { targetPosition = 5 };
 		Spindel3.FaktorAbstand = 0.8f;
+		AB_Switcher.button_no = 1;
 		Click(back);
 		Assert.Equal(0.4f, Spindel3.FaktorAbstand);
 		Assert.Equal((0f, 0f), (Target(back.Hinge1), Target(back.Hinge2)));
 		Assert.Equal("down", Shown(spacing));
 		Assert.Equal(20, sw.guiTexture.pixelInset.x);
+		// The + step goes on from the start step 2, not from the earlier step 1.
+		AB_Verstellung plus = Button<AB_Verstellung>();
+		plus.AB_Schalter = sw.transform; plus.button_id = 1;
+		Click(plus);
+		Assert.Equal((0.8f, 30f), (Spindel3.FaktorAbstand, sw.guiTexture.pixelInset.x));
 	}
 }

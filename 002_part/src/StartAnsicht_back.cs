@@ -34,6 +34,7 @@ public class StartAnsicht_back : MonoBehaviour
         Hinge2.spring = spring2;
         // Calls DefaultRadio with AB_Set on the switch and all its children.
         AB_Schalter.BroadcastMessage("DefaultRadio", AB_Set);
+        AB_Switcher.button_no = AB_Set;
         guiTexture.texture = image2;
     }
 
