@@ -61,14 +61,14 @@ public class CameraTests : Scene
 		Transform target = Make<Transform>("target");
 		MouseCamControl m = Make<MouseCamControl>();
 		m.target = target; m.distance_min = 4; m.distance_max = 8; m.limit_y = 0.5f; m.limit_rot_x = 80;
-		m.Speed = new Vector3(1, 1, -1); m.Speed_Target = new Vector3(50, 0, 0);
+		m.Speed = new Vector3(1, 1, 1); m.Speed_Target = new Vector3(50, 0, 0);
 		m.transform.position = new Vector3(0, 2, -6);
 		MouseCamControl.distance = 6;
-		Player.Axis("Mouse ScrollWheel", -1);
+		Player.Axis("Mouse ScrollWheel", 1);
 		Player.Run(0.2f);
 		Assert.Equal(3, MouseCamControl.distance);
 		Assert.Equal(3, (m.transform.position - target.position).magnitude, 3);
-		Player.Axis("Mouse ScrollWheel", 1);
+		Player.Axis("Mouse ScrollWheel", -1);
 		Player.Run(0.2f);
 		Assert.Equal(9, MouseCamControl.distance);
 		Player.Axis("Mouse ScrollWheel", 0);

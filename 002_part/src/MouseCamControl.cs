@@ -40,12 +40,12 @@ public class MouseCamControl : MonoBehaviour {
 		
 		if ((Input.GetAxis("Mouse ScrollWheel") < 0)) {
 			// The check comes before the step, so distance can pass a limit by one Speed.z.
-			if (distance >= distance_min) {
+			if (distance <= distance_max) {
 				distance = distance + Speed.z;
 				mousew = true;
 			}
 		} else if ((Input.GetAxis("Mouse ScrollWheel") > 0)) {
-		 		if (distance <= distance_max) {
+		 		if (distance >= distance_min) {
 					distance = distance - Speed.z;
 					mousew = true;
 				}
