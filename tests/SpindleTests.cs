@@ -53,6 +53,23 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
+	public void Job12_TurningAgainDuringTheSettlingWaitStillReadsAfterTheLastTurn()
+	{
+		Spindel1Joint(1);
+		SeitenZug.Zugpunkt_Off = Vector3.zero;
+		foreach (float turn in new[] { 0.02f, 0.24f })
+		{
+			MouseClicked_01.SpindelDrehen = 0.01f;
+			Player.Run(turn);
+			MouseClicked_01.SpindelDrehen = 0;
+			Player.Run(0.1f);
+		}
+		SeitenZug.Zugpunkt_Off = new Vector3(0, 0, 0.03f);
+		Player.Run(0.3f);
+		Assert.Equal(0.03f, Spindel1.SeitenZug_Soll);
+	}
+
+	[Fact]
 	public void Job12_Spindel1RefusesToTurnPastALimitAndShowsIt()
 	{
 		Spindel1 s = Spindel1Joint(0.4f);

@@ -119,14 +119,15 @@ public class Spindel1 : MonoBehaviour {
 	}
 	
 	IEnumerator Lesen() {
-        // If the flag was cleared meanwhile, nothing is read. Also updates Spindel2's target so
+        // The flag is cleared before the wait, so one read is started per stop and a turn
+        // during the wait sets it again. Also updates Spindel2's target so
         // Spindel1's correction restarts from zero.
         if (lesen) {
+        lesen = false;
 	
 		yield return new WaitForSeconds (0.3f);
 		SeitenZug_Soll = SeitenZug.Zugpunkt_Off.z;
 		Spindel2.VFB_Soll = FFB_Optimal.VFBdelta;
-        lesen = false;
         }
 	}
 }

@@ -100,12 +100,12 @@ public class Spindel2 : MonoBehaviour {
 	IEnumerator Lesen() {
 		
         if (lesen) {
+        lesen = false;
 
 		// Reads again after 0.3 s, so the value is taken once the joint has moved to rest.
 		yield return new WaitForSeconds (0.3f);
 		VFB_Soll = FFB_Optimal.VFBdelta;
 		
-        lesen = false;
         }
 
 		
