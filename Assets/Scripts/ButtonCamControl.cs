@@ -72,16 +72,14 @@ public class ButtonCamControl : MonoBehaviour {
     	// Zoom Position in Public Static variablen übertragen
     	 Zoom_pos = transform.localPosition.y;
 		
-		// Velocity_Twist_x belongs to Twist_y and Velocity_Twist_y to Twist_x; each pair must keep
-		// its own velocity between frames.
-		Twist_y = Mathf.SmoothDamp(Twist_y, Twist.y, ref Velocity_Twist_x, SmoothTime);
+		Twist_y = Mathf.SmoothDamp(Twist_y, Twist.y, ref Velocity_Twist_y, SmoothTime);
 		Quaternion headingRotation = Heading.localRotation;
 		// This adds straight to the raw quaternion component, not to an angle, and Unity
 		// normalises the result when it is assigned.
 		headingRotation.y += Twist_y * Time.deltaTime;
 		Heading.localRotation = headingRotation;
 		
-		Twist_x = Mathf.SmoothDamp(Twist_x, Twist.x, ref Velocity_Twist_y, SmoothTime);
+		Twist_x = Mathf.SmoothDamp(Twist_x, Twist.x, ref Velocity_Twist_x, SmoothTime);
 		Quaternion pitchRotation = Pitch.localRotation;
 		pitchRotation.x += Twist_x * Time.deltaTime;
 		Pitch.localRotation = pitchRotation;
