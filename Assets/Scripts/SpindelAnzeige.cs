@@ -97,9 +97,9 @@ public class SpindelAnzeige : MonoBehaviour
                 B_x_soll = R_x;
             }
 
-            Rect w = guiTexture.pixelInset;
-            w.center = new Vector2(Left.guiTexture.pixelInset.center.x + 1, B_x_soll);
-            guiTexture.pixelInset = w;
+            Rect inset = guiTexture.pixelInset;
+            inset.center = new Vector2(Left.guiTexture.pixelInset.center.x + 1, B_x_soll);
+            guiTexture.pixelInset = inset;
             return;
         }
 
@@ -121,9 +121,9 @@ public class SpindelAnzeige : MonoBehaviour
             if ((MouseClicked_01.SpindelDrehen != 0))
             {
                 B_x_ist = Mathf.SmoothDamp(B_x_ist, B_x_soll, ref Velocity, SmoothTime);
-                Rect y = guiTexture.pixelInset;
-                y.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
-                guiTexture.pixelInset = y;
+                Rect inset = guiTexture.pixelInset;
+                inset.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
+                guiTexture.pixelInset = inset;
             }
         }
         else
@@ -144,9 +144,9 @@ public class SpindelAnzeige : MonoBehaviour
             if ((MouseClicked_02.SpindelDrehen != 0))
             {
                 B_x_ist = Mathf.SmoothDamp(B_x_ist, B_x_soll, ref Velocity, SmoothTime);
-                Rect @as = guiTexture.pixelInset;
-                @as.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
-                guiTexture.pixelInset = @as;
+                Rect inset = guiTexture.pixelInset;
+                inset.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
+                guiTexture.pixelInset = inset;
             }
         }
     }
@@ -187,9 +187,9 @@ public class SpindelAnzeige : MonoBehaviour
                 }
 
                 B_x_ist = B_x_soll;
-                Rect w = guiTexture.pixelInset;
-                w.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
-                guiTexture.pixelInset = w;
+                Rect inset = guiTexture.pixelInset;
+                inset.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
+                guiTexture.pixelInset = inset;
             }
             else
             {
@@ -207,9 +207,9 @@ public class SpindelAnzeige : MonoBehaviour
                 }
 
                 B_x_ist = B_x_soll;
-                Rect y = guiTexture.pixelInset;
-                y.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
-                guiTexture.pixelInset = y;
+                Rect inset = guiTexture.pixelInset;
+                inset.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
+                guiTexture.pixelInset = inset;
             }
         }
     }

@@ -39,11 +39,11 @@ public class SpindelAnzeigeZoom : MonoBehaviour
                 B_x_soll = R_x;
             }
 
-            Rect w = guiTexture.pixelInset;
+            Rect inset = guiTexture.pixelInset;
             // The zoom bar moves vertically, so it uses y limits and keeps the left marker's x
             // plus one pixel.
-            w.center = new Vector2(Left.guiTexture.pixelInset.center.x + 1, B_x_soll);
-            guiTexture.pixelInset = w;
+            inset.center = new Vector2(Left.guiTexture.pixelInset.center.x + 1, B_x_soll);
+            guiTexture.pixelInset = inset;
             return;
         }
 
@@ -69,9 +69,9 @@ public class SpindelAnzeigeZoom : MonoBehaviour
                 // SmoothDamp eases the shown position toward the target over about SmoothTime
                 // seconds, keeping its speed in Velocity between frames.
                 B_x_ist = Mathf.SmoothDamp(B_x_ist, B_x_soll, ref Velocity, SmoothTime);
-                Rect y = guiTexture.pixelInset;
-                y.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
-                guiTexture.pixelInset = y;
+                Rect inset = guiTexture.pixelInset;
+                inset.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
+                guiTexture.pixelInset = inset;
             }
         }
         else
@@ -92,9 +92,9 @@ public class SpindelAnzeigeZoom : MonoBehaviour
             if ((MouseClicked_02.SpindelDrehen != 0))
             {
                 B_x_ist = Mathf.SmoothDamp(B_x_ist, B_x_soll, ref Velocity, SmoothTime);
-                Rect @as = guiTexture.pixelInset;
-                @as.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
-                guiTexture.pixelInset = @as;
+                Rect inset = guiTexture.pixelInset;
+                inset.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
+                guiTexture.pixelInset = inset;
             }
         }
     }
@@ -122,9 +122,9 @@ public class SpindelAnzeigeZoom : MonoBehaviour
             }
 
             B_x_ist = B_x_soll;
-            Rect w = guiTexture.pixelInset;
-            w.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
-            guiTexture.pixelInset = w;
+            Rect inset = guiTexture.pixelInset;
+            inset.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
+            guiTexture.pixelInset = inset;
         }
         else
         {
@@ -142,9 +142,9 @@ public class SpindelAnzeigeZoom : MonoBehaviour
             }
 
             B_x_ist = B_x_soll;
-            Rect y = guiTexture.pixelInset;
-            y.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
-            guiTexture.pixelInset = y;
+            Rect inset = guiTexture.pixelInset;
+            inset.center = new Vector2(B_x_ist, Left.guiTexture.pixelInset.center.y);
+            guiTexture.pixelInset = inset;
         }
     }
 }

@@ -27,10 +27,9 @@ public class bestaetigen : MonoBehaviour {
 	public void Start ()
 	{
 		if(Set_bg) {
-			int a = 255;
-			Color t = START_bg.guiTexture.color;
-			t.a = a;
-			START_bg.guiTexture.color = t;
+			Color color = START_bg.guiTexture.color;
+			color.a = 255;
+			START_bg.guiTexture.color = color;
 		}
 	}
 	
