@@ -32,9 +32,8 @@ public class AB_Switcher : MonoBehaviour {
     	if (button_id == 0) {
     		if (!Tablet) {
     			// Buttonposition
-    			float Border = Bubbles[Bubble_id];
     			Rect inset = guiTexture.pixelInset;
-    			inset.x = Border;
+    			inset.x = Bubbles[Bubble_id];
     			guiTexture.pixelInset = inset;
     		} else {
     			transform.localPosition = new Vector3(Bubbles_Tablet[Bubble_id], 0.36f, 0.9f);

@@ -62,16 +62,14 @@ public class PiP_Cam : MonoBehaviour {
 			if (Tablet == true){
 				// Offsets_Tablet needs at least two entries: index 0 when the view is hidden,
 				// index 1 when it is shown.
-				float x = Offsets_Tablet[0];
 				Vector3 position = Bubble.transform.localPosition;
-				position.x = x;
+				position.x = Offsets_Tablet[0];
 				Bubble.transform.localPosition = position;
 			}
 			
 			else{
-				int pixel = 24;
 				Rect inset = Bubble.guiTexture.pixelInset;
-				inset.x = pixel;
+				inset.x = 24;
 				Bubble.guiTexture.pixelInset = inset;
 			}
 		}
@@ -81,15 +79,13 @@ public class PiP_Cam : MonoBehaviour {
 			PiP_Frame.SetActiveRecursively(true);
 			
 			if (Tablet == true){
-				float x = Offsets_Tablet[1];
 				Vector3 position = Bubble.transform.localPosition;
-				position.x = x;
+				position.x = Offsets_Tablet[1];
 				Bubble.transform.localPosition = position;
 			}
 			else{
-				int pixel = 56;
 				Rect inset = Bubble.guiTexture.pixelInset;
-				inset.x = pixel;
+				inset.x = 56;
 				Bubble.guiTexture.pixelInset = inset;
 			}
 			

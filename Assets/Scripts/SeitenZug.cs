@@ -35,9 +35,8 @@ public class SeitenZug : MonoBehaviour {
 			Abweichung = Abweichung_max * Zugpunkt_Off.z / Mathf.Abs(Zugpunkt_Off.z);
 		
 		// Steering angle of the tyre is proportional to the clamped offset.
-		float newZ = Abweichung * Factor;
 		Vector3 euler = Reifen.localEulerAngles;
-		euler.y = newZ;
+		euler.y = Abweichung * Factor;
 		Reifen.localEulerAngles = euler;
 		
 		//wenn unter Limit ausschalten
@@ -49,26 +48,22 @@ public class SeitenZug : MonoBehaviour {
 				SZ_R.SetActiveRecursively(false);
 				// Arrow length is 0..1 of the largest offset, so it reaches full length at the
 				// clamp.
-				float Length_fac = Mathf.Abs(Abweichung) / Abweichung_max;
-				Vector3 newScal = Seitenzug_L.localScale;
-				newScal.x = Length_fac;
-				Seitenzug_L.localScale = newScal;
-				float Pos_fac = Pos_Factor*Abweichung;
-				Vector3 newPos = Pfeil_L.localPosition;
-				newPos.x = Pos_fac;
-				Pfeil_L.localPosition = newPos;
+				Vector3 scale = Seitenzug_L.localScale;
+				scale.x = Mathf.Abs(Abweichung) / Abweichung_max;
+				Seitenzug_L.localScale = scale;
+				Vector3 position = Pfeil_L.localPosition;
+				position.x = Pos_Factor*Abweichung;
+				Pfeil_L.localPosition = position;
 			}
 			else{
 				SZ_L.SetActiveRecursively(false);
 				SZ_R.SetActiveRecursively(true);
-				float Length_fac = Mathf.Abs(Abweichung) / Abweichung_max;
-				Vector3 newScal = Seitenzug_R.localScale;
-				newScal.x = Length_fac;
-				Seitenzug_R.localScale = newScal;
-				float Pos_fac = Pos_Factor*Abweichung;
-				Vector3 newPos = Pfeil_R.localPosition;
-				newPos.x = Pos_fac;
-				Pfeil_R.localPosition = newPos;
+				Vector3 scale = Seitenzug_R.localScale;
+				scale.x = Mathf.Abs(Abweichung) / Abweichung_max;
+				Seitenzug_R.localScale = scale;
+				Vector3 position = Pfeil_R.localPosition;
+				position.x = Pos_Factor*Abweichung;
+				Pfeil_R.localPosition = position;
 			}
 		}
 		else {

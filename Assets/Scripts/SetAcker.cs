@@ -19,14 +19,12 @@ public class SetAcker : MonoBehaviour {
 		transform.position = Ref_pos.position;
 		// Sets local x and y after the world position, so these offsets win over those parts of
 		// Ref_pos.
-		float newX0 = xTrans;
 		Vector3 pos = transform.localPosition;
-		pos.x = newX0;
+		pos.x = xTrans;
 		transform.localPosition = pos;
 		
-		float newY0 = yTrans;
 		Vector3 pos2 = transform.localPosition;
-		pos2.y = newY0;
+		pos2.y = yTrans;
 		transform.localPosition = pos2;
 	}
 }

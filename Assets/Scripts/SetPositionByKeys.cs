@@ -13,18 +13,16 @@ public class SetPositionByKeys : MonoBehaviour {
 			// Each key moves 0.0025 per frame. The check comes before the step, so z can pass Max
 			// or Min by up to one step.
 			if (transform.position.z <= Max) {	
-				float newX0 = transform.position.z + 0.0025F;
 				Vector3 pos = transform.position;
-				pos.z = newX0;
+				pos.z = transform.position.z + 0.0025F;
 				transform.position = pos;	
 			}
 		}
 		
 		if (Input.GetKey("a")){
 			if (transform.position.z >= Min) {	
-				float newX0 = transform.position.z - 0.0025F;
 				Vector3 pos = transform.position;
-				pos.z = newX0;
+				pos.z = transform.position.z - 0.0025F;
 				transform.position = pos;	
 			}
 		}

@@ -36,19 +36,16 @@ public class szenario_first : MonoBehaviour
 		
 		// Each PosHinge array needs an entry at index AB_Set, which starts at 1, so at least two
 		// elements.
-		float posTarget = PosHinge1[bestaetigen.AB_Set];
 		JointSpring spring1 = Hinge1.spring;
-		spring1.targetPosition = posTarget;
+		spring1.targetPosition = PosHinge1[bestaetigen.AB_Set];
 		Hinge1.spring = spring1;
 
-		float posTarget2 = PosHinge2[bestaetigen.AB_Set];
 		JointSpring spring2 = Hinge2.spring;
-		spring2.targetPosition = posTarget2;
+		spring2.targetPosition = PosHinge2[bestaetigen.AB_Set];
 		Hinge2.spring = spring2;
 	
-		float posTarget3 = PosHinge3[bestaetigen.AB_Set];
 		JointSpring spring3 = Hinge3.spring;
-		spring3.targetPosition = posTarget3;
+		spring3.targetPosition = PosHinge3[bestaetigen.AB_Set];
 		Hinge3.spring = spring3;
 	
 		// Gives the springs time to move the joints before INILesen runs on both Gelenk objects.
@@ -77,19 +74,16 @@ public class szenario_first : MonoBehaviour
 	public void SetSzenario()
 	{
 		if (button_Clicked == button_no){
-		float posTarget = PosHinge1[bestaetigen.AB_Set];
 		JointSpring spring1 = Hinge1.spring;
-		spring1.targetPosition = posTarget;
+		spring1.targetPosition = PosHinge1[bestaetigen.AB_Set];
 		Hinge1.spring = spring1;
 
-		float posTarget2 = PosHinge2[bestaetigen.AB_Set];
 		JointSpring spring2 = Hinge2.spring;
-		spring2.targetPosition = posTarget2;
+		spring2.targetPosition = PosHinge2[bestaetigen.AB_Set];
 		Hinge2.spring = spring2;
 	
-		float posTarget3 = PosHinge3[bestaetigen.AB_Set];
 		JointSpring spring3 = Hinge3.spring;
-		spring3.targetPosition = posTarget3;
+		spring3.targetPosition = PosHinge3[bestaetigen.AB_Set];
 		Hinge3.spring = spring3;
 		}
 	}
