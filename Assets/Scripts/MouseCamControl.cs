@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 [System.Serializable]
 public class MouseCamControl : MonoBehaviour {
@@ -38,13 +37,13 @@ public class MouseCamControl : MonoBehaviour {
 		target_parent = this.transform.parent;
 		transform.parent = target;
 		
-		if ((Input.GetAxis("Mouse ScrollWheel") < 0)) {
+		if (Input.GetAxis("Mouse ScrollWheel") < 0) {
 			// The check comes before the step, so distance can pass a limit by one Speed.z.
 			if (distance <= distance_max) {
 				distance = distance + Speed.z;
 				mousew = true;
 			}
-		} else if ((Input.GetAxis("Mouse ScrollWheel") > 0)) {
+		} else if (Input.GetAxis("Mouse ScrollWheel") > 0) {
 		 		if (distance >= distance_min) {
 					distance = distance - Speed.z;
 					mousew = true;

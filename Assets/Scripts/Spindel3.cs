@@ -1,10 +1,8 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
-[Serializable
-]
+[Serializable]
 public class Spindel3 : MonoBehaviour
 {
     public HingeJoint HingeJoint1;
@@ -41,7 +39,7 @@ public class Spindel3 : MonoBehaviour
     public AnimationCurve curve = new AnimationCurve(new Keyframe[] {new Keyframe(0f, 0f), new Keyframe(30f, 0.1f)});
     public AnimationCurve curve_VFB = new AnimationCurve(new Keyframe[] {new Keyframe(0.1f, -0.1f), new Keyframe(0.2f, -0.8f)});
     public float TimeInter;
-    public virtual void Spindel3_go()
+    public void Spindel3_go()
     {
         AB_VFB_Optimal.localScale = new Vector3(AB_VFB_Optimal.localScale.x, AB_VFB_Optimal.localScale.y, VFB_Optimal);
         VFB_Soll = Spindel2.VFB_Soll;
@@ -56,7 +54,7 @@ public class Spindel3 : MonoBehaviour
     /// Waits 0.1 seconds, then jumps straight to the target distance and pushes it to the third
     /// hinge without stepping.
     /// </summary>
-    public virtual IEnumerator Spindel3_first()
+    public IEnumerator Spindel3_first()
     {
         AB_VFB_Optimal.localScale = new Vector3(AB_VFB_Optimal.localScale.x, AB_VFB_Optimal.localScale.y, VFB_Optimal);
         yield return new WaitForSeconds(0.1f);
@@ -70,18 +68,18 @@ public class Spindel3 : MonoBehaviour
     /// Distance correction runs every step whether or not Aufpassen is set, so the third hinge
     /// always follows TargetAbstand.
     /// </summary>
-    public virtual void FixedUpdate()
+    public void FixedUpdate()
     {
         Ankerpunkt1.LookAt(Ankerpunkt2);
         Ankerpunkt2.LookAt(Ankerpunkt1);
-        TargetAbstand = ((PositionMax - PositionMin) * FaktorAbstand) + PositionMin;
+        TargetAbstand = (PositionMax - PositionMin) * FaktorAbstand + PositionMin;
         VFB_test = VFB_Soll - FFB_Optimal.VFBdelta;
         SeitenZug_test = SeitenZug_Soll - SeitenZug.Zugpunkt_Off.z;
         ABtest = TargetAbstand - Abstand;
-        if ((Mathf.Abs(ABtest) > 0.1f))
+        if (Mathf.Abs(ABtest) > 0.1f)
         {
             AB_trim = curve.Evaluate(Mathf.Abs(Time.time - TimeInter));
-            Abstand = Abstand + ((AB_trim * ABtest) / Mathf.Abs(ABtest));
+            Abstand = Abstand + AB_trim * ABtest / Mathf.Abs(ABtest);
             JointSpring spring3 = HingeJoint3.spring;
             spring3.targetPosition = Abstand;
             HingeJoint3.spring = spring3;
@@ -90,7 +88,7 @@ public class Spindel3 : MonoBehaviour
         if (Aufpassen)
         {
             // Tilt tolerance here is 0.003, tighter than the 0.008 used for side pull.
-            if (((!(Mathf.Abs(VFB_test) > 0.003f) && !(Mathf.Abs(SeitenZug_test) > 0.008f)) && (Mathf.Abs(ABtest) <= 0.1f)))
+            if (!(Mathf.Abs(VFB_test) > 0.003f) && !(Mathf.Abs(SeitenZug_test) > 0.008f) && Mathf.Abs(ABtest) <= 0.1f)
             {
                 Spindel_drehen = false;
                 Aufpassen = false;

@@ -1,10 +1,8 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
-[Serializable
-]
+[Serializable]
 public class Spindel3Variante : MonoBehaviour
 {
     public HingeJoint HingeJoint1;
@@ -41,7 +39,7 @@ public class Spindel3Variante : MonoBehaviour
     /// Starts a watched run: copies the targets from the other spindles, resets the step clock and
     /// sets ABtest nonzero before the next physics step.
     /// </summary>
-    public virtual void Spindel3_go()
+    public void Spindel3_go()
     {
         AB_VFB_Optimal.localScale = new Vector3(AB_VFB_Optimal.localScale.x, AB_VFB_Optimal.localScale.y, VFB_Optimal);
         VFB_Soll = Spindel2.VFB_Soll;
@@ -52,7 +50,7 @@ public class Spindel3Variante : MonoBehaviour
         TimeInter = Time.time;
     }
 
-    public virtual IEnumerator SetINI()
+    public IEnumerator SetINI()
     {
         yield return new WaitForSeconds(0.1f);
         Abstand = TargetAbstand;
@@ -62,13 +60,13 @@ public class Spindel3Variante : MonoBehaviour
     /// Every physics step re-aims both anchors at each other and recomputes the target distance,
     /// even while not watching, so the target follows any change to FaktorAbstand.
     /// </summary>
-    public virtual void FixedUpdate()
+    public void FixedUpdate()
     {
         Ankerpunkt1.LookAt(Ankerpunkt2);
         Ankerpunkt2.LookAt(Ankerpunkt1);
         // Target sits FaktorAbstand of the way from PositionMin to PositionMax; with min 0, max 10
         // and factor 0.4 it is 4.
-        TargetAbstand = ((PositionMax - PositionMin) * FaktorAbstand) + PositionMin;
+        TargetAbstand = (PositionMax - PositionMin) * FaktorAbstand + PositionMin;
         VFB_test = VFB_Soll - FFB_Optimal.VFBdelta;
         SeitenZug_test = SeitenZug_Soll - SeitenZug.Zugpunkt_Off.z;
         ABtest = TargetAbstand - Abstand;
@@ -76,7 +74,7 @@ public class Spindel3Variante : MonoBehaviour
         {
             // Stops only when both tilt errors are within 0.008 and the distance error is within
             // 0.1; any one outside keeps the spindles turning.
-            if (((!(Mathf.Abs(VFB_test) > 0.008f) && !(Mathf.Abs(SeitenZug_test) > 0.008f)) && (Mathf.Abs(ABtest) <= 0.1f)))
+            if (!(Mathf.Abs(VFB_test) > 0.008f) && !(Mathf.Abs(SeitenZug_test) > 0.008f) && Mathf.Abs(ABtest) <= 0.1f)
             {
                 Spindel_drehen = false;
                 Aufpassen = false;
@@ -91,14 +89,14 @@ public class Spindel3Variante : MonoBehaviour
 
             if (Spindel_drehen)
             {
-                if ((Mathf.Abs(ABtest) > 0.1f))
+                if (Mathf.Abs(ABtest) > 0.1f)
                 {
                     // Step size grows with time since Spindel3_go along the curve, from 0 at start
                     // to 0.1 after 30 seconds.
                     AB_trim = curve.Evaluate(Mathf.Abs(Time.time - TimeInter));
                     // Moves by AB_trim toward the target; dividing by the absolute error keeps
                     // only its sign, and the guard above keeps the divisor nonzero.
-                    Abstand = Abstand + ((AB_trim * ABtest) / Mathf.Abs(ABtest));
+                    Abstand = Abstand + AB_trim * ABtest / Mathf.Abs(ABtest);
                     JointSpring spring3 = HingeJoint3.spring;
                     spring3.targetPosition = Abstand;
                     HingeJoint3.spring = spring3;

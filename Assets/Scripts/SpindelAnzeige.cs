@@ -1,10 +1,8 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
-[Serializable
-]
+[Serializable]
 public class SpindelAnzeige : MonoBehaviour
 {
     public bool Zugpunkt;
@@ -23,7 +21,7 @@ public class SpindelAnzeige : MonoBehaviour
     public float SmoothTime;
     public bool Tablet;
     public float Tablet_limit;
-    public virtual void Update()
+    public void Update()
     {
         // In tablet mode L_x and R_x are set only once in Start, so before that second passes they
         // are still zero.
@@ -32,7 +30,7 @@ public class SpindelAnzeige : MonoBehaviour
             if (CamZoom)
             {
                 // On tablet the zoom bar moves along local y, with fixed x 0 and z 0.1.
-                B_x_soll = (((R_x - L_x) * (ButtonCamControl.Zoom_pos - min) / (max - min)) + L_x);
+                B_x_soll = (R_x - L_x) * (ButtonCamControl.Zoom_pos - min) / (max - min) + L_x;
                 if (!(B_x_soll >= L_x))
                 {
                     B_x_soll = L_x;
@@ -47,7 +45,7 @@ public class SpindelAnzeige : MonoBehaviour
             else if (Zugpunkt)
             {
                 test = Spindel1.Abstand1;
-                B_x_soll = (((R_x - L_x) * (test - min) / (max - min)) + L_x);
+                B_x_soll = (R_x - L_x) * (test - min) / (max - min) + L_x;
                 if (!(B_x_soll >= L_x))
                 {
                     B_x_soll = L_x;
@@ -66,7 +64,7 @@ public class SpindelAnzeige : MonoBehaviour
             else
             {
                 test = Spindel2.Abstand2;
-                B_x_soll = (((R_x - L_x) * (test - min) / (max - min)) + L_x);
+                B_x_soll = (R_x - L_x) * (test - min) / (max - min) + L_x;
                 if (!(B_x_soll >= L_x))
                 {
                     B_x_soll = L_x;
@@ -87,7 +85,7 @@ public class SpindelAnzeige : MonoBehaviour
         {
             L_x = Left.guiTexture.pixelInset.center.y + 20;
             R_x = Right.guiTexture.pixelInset.center.y - 20;
-            B_x_soll = (((R_x - L_x) * (ButtonCamControl.Zoom_pos - min) / (max - min)) + L_x);
+            B_x_soll = (R_x - L_x) * (ButtonCamControl.Zoom_pos - min) / (max - min) + L_x;
             if (!(B_x_soll >= L_x))
             {
                 B_x_soll = L_x;
@@ -108,7 +106,7 @@ public class SpindelAnzeige : MonoBehaviour
             L_x = Left.guiTexture.pixelInset.center.x + 20;
             R_x = Right.guiTexture.pixelInset.center.x - 20;
             test = Spindel1.Abstand1;
-            B_x_soll = (((R_x - L_x) * (test - min) / (max - min)) + L_x);
+            B_x_soll = (R_x - L_x) * (test - min) / (max - min) + L_x;
             if (!(B_x_soll >= L_x))
             {
                 B_x_soll = L_x;
@@ -118,7 +116,7 @@ public class SpindelAnzeige : MonoBehaviour
                 B_x_soll = R_x;
             }
 
-            if ((MouseClicked_01.SpindelDrehen != 0))
+            if (MouseClicked_01.SpindelDrehen != 0)
             {
                 B_x_ist = Mathf.SmoothDamp(B_x_ist, B_x_soll, ref Velocity, SmoothTime);
                 Rect inset = guiTexture.pixelInset;
@@ -131,7 +129,7 @@ public class SpindelAnzeige : MonoBehaviour
             L_x = Left.guiTexture.pixelInset.center.x + 20;
             R_x = Right.guiTexture.pixelInset.center.x - 20;
             test = Spindel2.Abstand2;
-            B_x_soll = (((R_x - L_x) * (test - min) / (max - min)) + L_x);
+            B_x_soll = (R_x - L_x) * (test - min) / (max - min) + L_x;
             if (!(B_x_soll >= L_x))
             {
                 B_x_soll = L_x;
@@ -141,7 +139,7 @@ public class SpindelAnzeige : MonoBehaviour
                 B_x_soll = R_x;
             }
 
-            if ((MouseClicked_02.SpindelDrehen != 0))
+            if (MouseClicked_02.SpindelDrehen != 0)
             {
                 B_x_ist = Mathf.SmoothDamp(B_x_ist, B_x_soll, ref Velocity, SmoothTime);
                 Rect inset = guiTexture.pixelInset;
@@ -151,7 +149,7 @@ public class SpindelAnzeige : MonoBehaviour
         }
     }
 
-    public virtual IEnumerator Start()
+    public IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
         if (Tablet)
@@ -176,7 +174,7 @@ public class SpindelAnzeige : MonoBehaviour
                 L_x = Left.guiTexture.pixelInset.center.x + 20;
                 R_x = Right.guiTexture.pixelInset.center.x - 20;
                 test = Spindel1.Abstand1;
-                B_x_soll = (((R_x - L_x) * (test - min) / (max - min)) + L_x);
+                B_x_soll = (R_x - L_x) * (test - min) / (max - min) + L_x;
                 if (!(B_x_soll >= L_x))
                 {
                     B_x_soll = L_x;
@@ -196,7 +194,7 @@ public class SpindelAnzeige : MonoBehaviour
                 L_x = Left.guiTexture.pixelInset.center.x + 20;
                 R_x = Right.guiTexture.pixelInset.center.x - 20;
                 test = Spindel2.Abstand2;
-                B_x_soll = (((R_x - L_x) * (test - min) / (max - min)) + L_x);
+                B_x_soll = (R_x - L_x) * (test - min) / (max - min) + L_x;
                 if (!(B_x_soll >= L_x))
                 {
                     B_x_soll = L_x;

@@ -1,10 +1,8 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
-[Serializable
-]
+[Serializable]
 public class SpindelAnzeigeZoom : MonoBehaviour
 {
     public bool Zugpunkt;
@@ -20,7 +18,7 @@ public class SpindelAnzeigeZoom : MonoBehaviour
     public float test;
     private float Velocity = 0.0f;
     public float SmoothTime;
-    public virtual void Update()
+    public void Update()
     {
         if (CamZoom)
         {
@@ -28,7 +26,7 @@ public class SpindelAnzeigeZoom : MonoBehaviour
             R_x = Right.guiTexture.pixelInset.center.y - 20;
             // With L 100, R 300, min 0, max 10 and zoom 5 this gives 200; min equal to max would
             // divide by zero.
-            B_x_soll = (((R_x - L_x) * (ButtonCamControl.Zoom_pos - min) / (max - min)) + L_x);
+            B_x_soll = (R_x - L_x) * (ButtonCamControl.Zoom_pos - min) / (max - min) + L_x;
             // The negated comparisons also catch NaN and pin it to the left end.
             if (!(B_x_soll >= L_x))
             {
@@ -52,7 +50,7 @@ public class SpindelAnzeigeZoom : MonoBehaviour
             L_x = Left.guiTexture.pixelInset.center.x + 20;
             R_x = Right.guiTexture.pixelInset.center.x - 20;
             test = Spindel1.Abstand1;
-            B_x_soll = (((R_x - L_x) * (Spindel1.Abstand1 - min) / (max - min)) + L_x);
+            B_x_soll = (R_x - L_x) * (Spindel1.Abstand1 - min) / (max - min) + L_x;
             if (!(B_x_soll >= L_x))
             {
                 B_x_soll = L_x;
@@ -64,7 +62,7 @@ public class SpindelAnzeigeZoom : MonoBehaviour
 
             // The marker only moves while that spindle's button is held; otherwise it stays put
             // even if the distance changes.
-            if ((MouseClicked_01.SpindelDrehen != 0))
+            if (MouseClicked_01.SpindelDrehen != 0)
             {
                 // SmoothDamp eases the shown position toward the target over about SmoothTime
                 // seconds, keeping its speed in Velocity between frames.
@@ -79,7 +77,7 @@ public class SpindelAnzeigeZoom : MonoBehaviour
             L_x = Left.guiTexture.pixelInset.center.x + 20;
             R_x = Right.guiTexture.pixelInset.center.x - 20;
             test = Spindel2.Abstand2;
-            B_x_soll = (((R_x - L_x) * (Spindel2.Abstand2 - min) / (max - min)) + L_x);
+            B_x_soll = (R_x - L_x) * (Spindel2.Abstand2 - min) / (max - min) + L_x;
             if (!(B_x_soll >= L_x))
             {
                 B_x_soll = L_x;
@@ -89,7 +87,7 @@ public class SpindelAnzeigeZoom : MonoBehaviour
                 B_x_soll = R_x;
             }
 
-            if ((MouseClicked_02.SpindelDrehen != 0))
+            if (MouseClicked_02.SpindelDrehen != 0)
             {
                 B_x_ist = Mathf.SmoothDamp(B_x_ist, B_x_soll, ref Velocity, SmoothTime);
                 Rect inset = guiTexture.pixelInset;
@@ -103,7 +101,7 @@ public class SpindelAnzeigeZoom : MonoBehaviour
     /// Waits one second so the markers and spindle values are in place, then snaps the marker
     /// without easing.
     /// </summary>
-    public virtual IEnumerator Start()
+    public IEnumerator Start()
     {
         yield return new WaitForSeconds(1f);
         if (Zugpunkt)
@@ -111,7 +109,7 @@ public class SpindelAnzeigeZoom : MonoBehaviour
             L_x = Left.guiTexture.pixelInset.center.x + 20;
             R_x = Right.guiTexture.pixelInset.center.x - 20;
             test = Spindel1.Abstand1;
-            B_x_soll = (((R_x - L_x) * (Spindel1.Abstand1 - min) / (max - min)) + L_x);
+            B_x_soll = (R_x - L_x) * (Spindel1.Abstand1 - min) / (max - min) + L_x;
             if (!(B_x_soll >= L_x))
             {
                 B_x_soll = L_x;
@@ -131,7 +129,7 @@ public class SpindelAnzeigeZoom : MonoBehaviour
             L_x = Left.guiTexture.pixelInset.center.x + 20;
             R_x = Right.guiTexture.pixelInset.center.x - 20;
             test = Spindel2.Abstand2;
-            B_x_soll = (((R_x - L_x) * (Spindel2.Abstand2 - min) / (max - min)) + L_x);
+            B_x_soll = (R_x - L_x) * (Spindel2.Abstand2 - min) / (max - min) + L_x;
             if (!(B_x_soll >= L_x))
             {
                 B_x_soll = L_x;

@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
 
-[Serializable
-]
+[Serializable]
 public class Spindelverstellung : MonoBehaviour
 {
     public Texture image1;
@@ -13,19 +12,19 @@ public class Spindelverstellung : MonoBehaviour
     public bool Drehen;
     public GameObject arrowRight;
     public GameObject arrowLeft;
-    public virtual void Update()
+    public void Update()
     {
-        if (((clicked == 1) && Drehen))
+        if (clicked == 1 && Drehen)
         {
             MouseClicked_01.SpindelDrehen = Drehung1;
         }
-        else if (((clicked == 2) && Drehen))
+        else if (clicked == 2 && Drehen)
         {
             MouseClicked_02.SpindelDrehen = Drehung2;
         }
     }
 
-    public virtual void OnMouseDown()
+    public void OnMouseDown()
     {
         Drehen = true;
         // Manual turning cancels any watched run of Spindel3.
@@ -35,7 +34,7 @@ public class Spindelverstellung : MonoBehaviour
         arrowLeft.renderer.enabled = true;
     }
 
-    public virtual void OnMouseUp()
+    public void OnMouseUp()
     {
         guiTexture.texture = image1;
         // Releasing clears both spindles, not just the one chosen.

@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
 
-[Serializable
-]
+[Serializable]
 public class StartAnsicht_back : MonoBehaviour
 {
     public Texture image1;
@@ -21,7 +20,7 @@ public class StartAnsicht_back : MonoBehaviour
     public HingeJoint Hinge2;
     public Transform AB_Schalter;
     public int AB_debug;
-    public virtual void OnMouseDown()
+    public void OnMouseDown()
     {
         // Changing the static factor moves every Spindel3 target distance on its next physics
         // step.
@@ -38,12 +37,12 @@ public class StartAnsicht_back : MonoBehaviour
         guiTexture.texture = image2;
     }
 
-    public virtual void OnMouseUp()
+    public void OnMouseUp()
     {
         guiTexture.texture = image1;
     }
 
-    public virtual void Update()
+    public void Update()
     {
         AB_debug = AB_Set;
     }

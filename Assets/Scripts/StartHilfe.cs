@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
 
-[Serializable
-]
+[Serializable]
 public class StartHilfe : MonoBehaviour
 {
     public Texture image1;
@@ -16,19 +15,19 @@ public class StartHilfe : MonoBehaviour
     public bool Over;
     public GameObject Hilfe;
     public Camera PiP;
-    public virtual void OnMouseEnter()
+    public void OnMouseEnter()
     {
         guiTexture.texture = image2;
         Over = true;
     }
 
-    public virtual void OnMouseExit()
+    public void OnMouseExit()
     {
         guiTexture.texture = image1;
         Over = false;
     }
 
-    public virtual void OnMouseDown()
+    public void OnMouseDown()
     {
         guiTexture.texture = image3;
         // Turns off the picture-in-picture camera while help is shown.
@@ -36,7 +35,7 @@ public class StartHilfe : MonoBehaviour
         Hilfe.SetActiveRecursively(true);
     }
 
-    public virtual void OnMouseUp()
+    public void OnMouseUp()
     {
         if (Over)
         {

@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
 
-[Serializable
-]
+[Serializable]
 public class Start_Ansicht : MonoBehaviour
 {
     public Texture image1;
@@ -20,7 +19,7 @@ public class Start_Ansicht : MonoBehaviour
     public Transform Cam;
     public Transform Pitch;
     public Transform Heading;
-    public virtual void Start()
+    public void Start()
     {
         Cam_Pos = Cam.localPosition;
         Pitch_Quat = Pitch.localRotation;
@@ -28,7 +27,7 @@ public class Start_Ansicht : MonoBehaviour
         Heading_Pos = Heading.localPosition;
     }
 
-    public virtual void OnMouseDown()
+    public void OnMouseDown()
     {
         // Both textures are set in one call, so image3 is never drawn; image2 is what shows.
         guiTexture.texture = image3;
@@ -39,7 +38,7 @@ public class Start_Ansicht : MonoBehaviour
         guiTexture.texture = image2;
     }
 
-    public virtual void OnMouseUp()
+    public void OnMouseUp()
     {
         guiTexture.texture = image1;
     }

@@ -1,13 +1,11 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
-[Serializable
-]
+[Serializable]
 public class Starting : MonoBehaviour
 {
-    public virtual IEnumerator Start()
+    public IEnumerator Start()
     {
         // Loads scene index 1 in the background; the yield ends the coroutine when loading
         // completes.

@@ -1,14 +1,13 @@
 using System;
 using UnityEngine;
 
-[Serializable
-]
+[Serializable]
 public class TextureScrolling : MonoBehaviour
 {
     public float scrollSpeed = -0.1f;
     public float scrollSpeed_y = 0.0f;
 
-    public virtual void FixedUpdate()
+    public void FixedUpdate()
     {
         // Offset grows with elapsed time, so speed is texture widths per second; -0.1 takes ten
         // seconds per cycle.

@@ -44,7 +44,7 @@ public class _Debug_FrameRate_ETC : MonoBehaviour
 			}  
 			
 			// Frame rate comes from one frame's delta; 0.02 s gives 50.
-			guiText.text ="Frame Rate: "+((1/Time.deltaTime)+"\nVertex count: " + vertices + "\nTriangle count: " + tris);
+			guiText.text ="Frame Rate: " + (1/Time.deltaTime) + "\nVertex count: " + vertices + "\nTriangle count: " + tris;
 		}
 	}
 } 
