@@ -12,7 +12,7 @@ public class AB_Switcher : MonoBehaviour {
 	public float[] Bubbles;
 	public int Bubble_id = 1;
 
-	[System.NonSerializedAttribute]
+	[System.NonSerialized]
 	public static int button_no = 2;
 	
 	public int button_Clicked;

@@ -6,9 +6,9 @@ public class ButtonCamControl : MonoBehaviour {
 	public Transform Heading;
 	public Transform Pitch;
 	
-	[System.NonSerializedAttribute]
+	[System.NonSerialized]
 	public static Vector3 Twist;
-	[System.NonSerializedAttribute]
+	[System.NonSerialized]
 	public static Vector3 Move;
 	
 	public float Pitch_min;
@@ -25,7 +25,7 @@ public class ButtonCamControl : MonoBehaviour {
 	
 	private float Zoom;
 	
-	[System.NonSerializedAttribute]
+	[System.NonSerialized]
 	public static float Zoom_pos;
 		
 	private float Twist_x;

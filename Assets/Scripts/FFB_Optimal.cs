@@ -4,7 +4,7 @@ using UnityEngine;
 public class FFB_Optimal : MonoBehaviour {
 	public float VFB_soll;
 	public float VFB_ist;
-	[System.NonSerializedAttribute]
+	[System.NonSerialized]
 	public static float VFBdelta;
 	
 	public float VFB_delta_max;

@@ -6,7 +6,7 @@ public class MouseCamControl : MonoBehaviour {
 	public Transform target;
 	private Transform target_parent;
 	
-	[System.NonSerializedAttribute]
+	[System.NonSerialized]
 	public static float distance = 6.0f;
 	
 	public float distance_min;

@@ -9,7 +9,7 @@ public class MouseClicked_01 : MonoBehaviour {
 	public GameObject arrowRight2;
 	public GameObject arrowLeft2;
 	
-	[System.NonSerializedAttribute]
+	[System.NonSerialized]
 	public static float SpindelDrehen;
 	
 	public float Test;

@@ -8,7 +8,7 @@ public class MouseClicked_02 : MonoBehaviour {
 	public GameObject arrowRight2;
 	public GameObject arrowLeft2;
 	
-	[System.NonSerializedAttribute]
+	[System.NonSerialized]
 	public static float SpindelDrehen;
 	
 	public float Test;

@@ -47,7 +47,7 @@ public class bestaetigen : MonoBehaviour {
 	/// Coroutine: the pressed image shows for one second before the front page and help are hidden
 	/// and the picture-in-picture camera and both SpindelAnzeige displays start.
 	/// </summary>
-	public System.Collections.IEnumerator OnMouseDown () //Function to execute on mouse click
+	public IEnumerator OnMouseDown () //Function to execute on mouse click
 	{
 		this.guiTexture.texture = image3; //Change GameObject's texture
 		yield return new WaitForSeconds (1.0f); //Waits 1 second before continuing

@@ -26,7 +26,7 @@ public class szenario_first : MonoBehaviour
 	/// Selecting a scenario resets the sibling buttons, then drives the three hinge springs to this
 	/// scenario's targets for the current AB_Set.
 	/// </summary>
-	public System.Collections.IEnumerator OnMouseDown ()
+	public IEnumerator OnMouseDown ()
 	{
 		this.guiTexture.texture = image2;
 		clicked = true;
