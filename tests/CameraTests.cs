@@ -27,7 +27,7 @@ public class CameraTests : Scene
 	}
 
 	[Fact]
-	public void Job20_HeldButtonMovesCameraThatEasesToAStop()
+	public void HeldButtonMovesCameraThatEasesToAStop()
 	{
 		ButtonCam forward = Button(new Vector3(0, 0, 1), Vector3.zero);
 		forward.gameObject.SendMessage("OnMouseDown");
@@ -45,7 +45,7 @@ public class CameraTests : Scene
 	}
 
 	[Fact]
-	public void Job20_ZoomAndPitchStayWithinLimits()
+	public void ZoomAndPitchStayWithinLimits()
 	{
 		Button(new Vector3(0, 10, 0), new Vector3(5, 1, 0)).gameObject.SendMessage("OnMouseDown");
 		Player.Run(2);
@@ -56,7 +56,7 @@ public class CameraTests : Scene
 	}
 
 	[Fact]
-	public void Job21_MouseZoomsOrbitsAndMovesTarget()
+	public void MouseZoomsOrbitsAndMovesTarget()
 	{
 		Transform target = Make<Transform>("target");
 		MouseCamControl m = Make<MouseCamControl>();
@@ -84,7 +84,7 @@ public class CameraTests : Scene
 	}
 
 	[Fact]
-	public void Job22_ResetViewRestoresStartPose()
+	public void ResetViewRestoresStartPose()
 	{
 		Start_Ansicht s = Button<Start_Ansicht>();
 		s.Cam = control.transform; s.Pitch = pitch; s.Heading = heading;
@@ -105,7 +105,7 @@ public class CameraTests : Scene
 	}
 
 	[Fact]
-	public void Job23_PictureInPictureTogglesAndFollowsScreenSize()
+	public void PictureInPictureTogglesAndFollowsScreenSize()
 	{
 		PiP_Cam p = Make<PiP_Cam>();
 		p.PipCam = Make<Camera>().gameObject; p.PipCam.SetActive(false);
@@ -135,7 +135,7 @@ public class CameraTests : Scene
 	}
 
 	[Fact]
-	public void Job24_KeysMoveWithinMinAndMax()
+	public void KeysMoveWithinMinAndMax()
 	{
 		SetPositionByKeys k = Make<SetPositionByKeys>();
 		k.Max = 0.01f; k.Min = -0.01f;

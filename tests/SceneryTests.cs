@@ -7,7 +7,7 @@ using Xunit;
 public class SceneryTests : Scene
 {
 	[Fact]
-	public void Job25_FollowersTakeTheReferencePose()
+	public void FollowersTakeTheReferencePose()
 	{
 		Transform r = Make<Transform>("ref"), left = Make<Transform>("L"), right = Make<Transform>("R");
 		r.position = new Vector3(1, 2, 3);
@@ -36,7 +36,7 @@ public class SceneryTests : Scene
 	}
 
 	[Fact]
-	public void Job26_AimersFaceTheReferenceAndMeasureIt()
+	public void AimersFaceTheReferenceAndMeasureIt()
 	{
 		Transform r = Make<Transform>("ref");
 		r.position = new Vector3(0, 3, 4);
@@ -53,7 +53,7 @@ public class SceneryTests : Scene
 	}
 
 	[Fact]
-	public void Job27_SpinsEveryPhysicsStep()
+	public void SpinsEveryPhysicsStep()
 	{
 		Rotation spin = Make<Rotation>();
 		spin.axis = Vector3.up;
@@ -63,7 +63,7 @@ public class SceneryTests : Scene
 	}
 
 	[Fact]
-	public void Job28_TextureOffsetsFollowTime()
+	public void TextureOffsetsFollowTime()
 	{
 		TextureScrolling t = Make<TextureScrolling>();
 		Renderer r = t.gameObject.AddComponent<Renderer>();
@@ -75,7 +75,7 @@ public class SceneryTests : Scene
 	}
 
 	[Fact]
-	public void Job29_ShadowTypeSetAtStart()
+	public void ShadowTypeSetAtStart()
 	{
 		Show_Shadow s = Make<Show_Shadow>();
 		Light light = s.gameObject.AddComponent<Light>();
@@ -85,7 +85,7 @@ public class SceneryTests : Scene
 	}
 
 	[Fact]
-	public void Job30_ScreenshotAtTwiceScreenSizeNeverOverwrites()
+	public void ScreenshotAtTwiceScreenSizeNeverOverwrites()
 	{
 		string home = Directory.GetCurrentDirectory();
 		Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
@@ -105,7 +105,7 @@ public class SceneryTests : Scene
 	}
 
 	[Fact]
-	public void Job31_FrameStatisticsOncePerSecond()
+	public void FrameStatisticsOncePerSecond()
 	{
 		_Debug_FrameRate_ETC d = Make<_Debug_FrameRate_ETC>();
 		GUIText text = d.gameObject.AddComponent<GUIText>();
@@ -122,7 +122,7 @@ public class SceneryTests : Scene
 	}
 
 	[Fact]
-	public void Job32_ClicksSwitchObjectsOffAndOn()
+	public void ClicksSwitchObjectsOffAndOn()
 	{
 		_Debug_Performance p = Make<_Debug_Performance>();
 		p.ToDeactivate = new[] { new GameObject("a"), new GameObject("b") };

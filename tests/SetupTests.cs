@@ -19,7 +19,7 @@ public class SetupTests : Scene
 	}
 
 	[Fact]
-	public void Job07_TractorWidthSetsWheelsChassisAndLinkLimits()
+	public void TractorWidthSetsWheelsChassisAndLinkLimits()
 	{
 		Traktorauswahl_first wide = Tractor(2, 0.8f), narrow = Tractor(1, 0.4f);
 		// The chosen width's chassis scale, Acker position, wheel set (0..3 wide, 4..7 narrow) and pressed button.
@@ -37,7 +37,7 @@ public class SetupTests : Scene
 	}
 
 	[Fact]
-	public void Job17_LowerLinkClampedToTractorWidthOnItsArc()
+	public void LowerLinkClampedToTractorWidthOnItsArc()
 	{
 		Click(Tractor(1, 0.4f));
 		Unterlenker u = Make<Unterlenker>();
@@ -53,7 +53,7 @@ public class SetupTests : Scene
 	}
 
 	[Fact]
-	public void Job17_TestDummyClampsAroundItsStartAndWarns()
+	public void TestDummyClampsAroundItsStartAndWarns()
 	{
 		Unterlenker_Test t = Make<Unterlenker_Test>();
 		t.UL_R = Make<Transform>(); t.UL_L = Make<Transform>(); t.UL_Ref = Make<Transform>();
@@ -98,7 +98,7 @@ public class SetupTests : Scene
 	}
 
 	[Fact]
-	public void Job08_FirstSpacingChoiceSetsEverythingForIt()
+	public void FirstSpacingChoiceSetsEverythingForIt()
 	{
 		Spindel3 s3 = Hydraulik();
 		AB_Switcher sw = Switcher(s3);
@@ -132,7 +132,7 @@ public class SetupTests : Scene
 	}
 
 	[Fact]
-	public void Job09_SpacingStepMovesBubbleAndStartsAutomaticRun()
+	public void SpacingStepMovesBubbleAndStartsAutomaticRun()
 	{
 		Spindel3 s3 = Hydraulik();
 		AB_Verstellung plus = Button<AB_Verstellung>();
@@ -146,7 +146,7 @@ public class SetupTests : Scene
 	}
 
 	[Fact]
-	public void Job09_StepClampedToOneAndThreeAndTabletBubble()
+	public void StepClampedToOneAndThreeAndTabletBubble()
 	{
 		AB_Switcher sw = Switcher(Hydraulik());
 		AB_Switcher.button_no = 3;
@@ -159,7 +159,7 @@ public class SetupTests : Scene
 	}
 
 	[Fact]
-	public void Job10_ScenarioSetsHingesForSpacingAndReadsTargets()
+	public void ScenarioSetsHingesForSpacingAndReadsTargets()
 	{
 		HingeJoint[] hinges = { Make<HingeJoint>(), Make<HingeJoint>(), Make<HingeJoint>() };
 		szenario_first one = Scenario(1, hinges, radios), two = Scenario(2, hinges, radios);
@@ -176,7 +176,7 @@ public class SetupTests : Scene
 	}
 
 	[Fact]
-	public void Job11_BackToStartSettings()
+	public void BackToStartSettings()
 	{
 		AB_Switcher sw = Switcher(Hydraulik());
 		AB_Verstellung_first spacing = Button<AB_Verstellung_first>("spacing2", sw.transform);

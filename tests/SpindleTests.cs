@@ -28,7 +28,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job12_HeldButtonTurnsSpindleAndReleaseReadsTargets()
+	public void HeldButtonTurnsSpindleAndReleaseReadsTargets()
 	{
 		Spindel1 s = Spindel1Joint(1);
 		Spindelverstellung turn = Button<Spindelverstellung>();
@@ -53,7 +53,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job12_TurningAgainDuringTheSettlingWaitStillReadsAfterTheLastTurn()
+	public void TurningAgainDuringTheSettlingWaitStillReadsAfterTheLastTurn()
 	{
 		Spindel1Joint(1);
 		SeitenZug.Zugpunkt_Off = Vector3.zero;
@@ -70,7 +70,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job12_Spindel1RefusesToTurnPastALimitAndShowsIt()
+	public void Spindel1RefusesToTurnPastALimitAndShowsIt()
 	{
 		Spindel1 s = Spindel1Joint(0.4f);
 		MouseClicked_01.SpindelDrehen = 1;
@@ -87,7 +87,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job12_Spindel2RefusesToTurnPastALimitAndShowsIt()
+	public void Spindel2RefusesToTurnPastALimitAndShowsIt()
 	{
 		Spindel2 s = Joint<Spindel2>(2.5f);
 		MouseClicked_02.SpindelDrehen = -1;
@@ -110,7 +110,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job13_AutomaticRunStepsDistanceToTargetThenStops()
+	public void AutomaticRunStepsDistanceToTargetThenStops()
 	{
 		Spindel3 s = Hydraulik();
 		Spindel3.FaktorAbstand = 0.5f;
@@ -127,7 +127,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job13_RunStopsOnlyWhenAllThreeErrorsAreWithinTolerance()
+	public void RunStopsOnlyWhenAllThreeErrorsAreWithinTolerance()
 	{
 		Spindel3 s = Hydraulik();
 		Spindel3.FaktorAbstand = 0;
@@ -152,7 +152,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job14_VariantRunsWithItsOwnToleranceAndSnapsOnSetINI()
+	public void VariantRunsWithItsOwnToleranceAndSnapsOnSetINI()
 	{
 		Spindel3Variante v = Make<Spindel3Variante>();
 		v.HingeJoint1 = Make<HingeJoint>(); v.HingeJoint2 = Make<HingeJoint>(); v.HingeJoint3 = Make<HingeJoint>();
@@ -186,7 +186,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job15_SidePullSteersTyreAndShowsArrow()
+	public void SidePullSteersTyreAndShowsArrow()
 	{
 		SeitenZug z = SidePull();
 		z.transform.position = new Vector3(0, 0, 0.05f);
@@ -199,7 +199,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job15_SidePullClampedAndHiddenUnderLimit()
+	public void SidePullClampedAndHiddenUnderLimit()
 	{
 		SeitenZug z = SidePull();
 		z.transform.position = new Vector3(0, 0, -0.3f);
@@ -215,7 +215,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job16_FurrowWidthDisplayShowsWithinOrOutside()
+	public void FurrowWidthDisplayShowsWithinOrOutside()
 	{
 		FFB_Optimal f = Make<FFB_Optimal>();
 		f.VFB_Reference = Make<Transform>();
@@ -233,7 +233,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job18_PointerAngleLinearInBladeAngle()
+	public void PointerAngleLinearInBladeAngle()
 	{
 		AB__Anzeige p = Make<AB__Anzeige>();
 		p.Schar = new GameObject("blade");
@@ -244,7 +244,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job19_SpindleBarPlacesMarkerAndEasesWhileTurning()
+	public void SpindleBarPlacesMarkerAndEasesWhileTurning()
 	{
 		SpindelAnzeige bar = Bar<SpindelAnzeige>(100, 300);
 		bar.Zugpunkt = true;
@@ -263,7 +263,7 @@ public class SpindleTests : Scene
 	}
 
 	[Fact]
-	public void Job19_ZoomBarClampsAndTabletBarUsesLocalPositions()
+	public void ZoomBarClampsAndTabletBarUsesLocalPositions()
 	{
 		SpindelAnzeigeZoom zoom = Bar<SpindelAnzeigeZoom>(100, 300);
 		zoom.CamZoom = true;

@@ -4,7 +4,7 @@ using Xunit;
 public class StartTests : Scene
 {
 	[Fact]
-	public void Job01_LoaderLoadsLevelOne()
+	public void LoaderLoadsLevelOne()
 	{
 		Rotation spin = null;
 		Player.Levels.Add(() => Make<Starting>());
@@ -16,7 +16,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void Job02_LoadingCyclesFourImagesUntilHidden()
+	public void LoadingCyclesFourImagesUntilHidden()
 	{
 		Loading l = Button<Loading>();
 		l.image1 = Tex("1"); l.image2 = Tex("2"); l.image3 = Tex("3"); l.image4 = Tex("4");
@@ -34,7 +34,7 @@ public class StartTests : Scene
 	static Texture2D[] Lists(string kind) => new[] { Tex("de " + kind), Tex("en " + kind) };
 
 	[Fact]
-	public void Job03_LanguageChoiceReachesEveryReceiver()
+	public void LanguageChoiceReachesEveryReceiver()
 	{
 		Transform front = new GameObject("Frontend").transform;
 		Language_Select[] buttons = new Language_Select[2];
@@ -61,7 +61,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void Job04_ConfirmHidesFrontEndAndStartsTrainer()
+	public void ConfirmHidesFrontEndAndStartsTrainer()
 	{
 		GameObject front = new GameObject("Frontend"), help = new GameObject("Hilfe");
 		bestaetigen ok = Button<bestaetigen>("ok", front.transform);
@@ -92,7 +92,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void Job04_LanguageConfirmHidesFrontEndOnRelease()
+	public void LanguageConfirmHidesFrontEndOnRelease()
 	{
 		GameObject front = new GameObject("Frontend");
 		Language_Confirm c = Button<Language_Confirm>("confirm", front.transform);
@@ -110,7 +110,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void Job05_HelpStopsPipAndClosingRestartsIt()
+	public void HelpStopsPipAndClosingRestartsIt()
 	{
 		Camera pip = Make<Camera>();
 		GameObject help = new GameObject("Hilfe");
@@ -131,7 +131,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void Job06_WindowSizeFullScreenOnceConfirmedAndQuit()
+	public void WindowSizeFullScreenOnceConfirmedAndQuit()
 	{
 		Quit_App q = Button<Quit_App>();
 		q.Tablet = false;
